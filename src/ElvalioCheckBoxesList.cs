@@ -134,10 +134,10 @@ namespace MideNo
 
             var rm = Properties.Resources.ResourceManager;
 
-            // The default icon is read from the entry assembly's manifest resources on every draw,
-            // even when icons are off. That is the running application, not this library. If the
-            // resource is missing, constructing the Bitmap throws.
-            Bitmap img = new Bitmap(Assembly.GetEntryAssembly().GetManifestResourceStream("BibleResources.Resources.xxxxx.png"));
+            // With icons on, the default icon is read from the entry assembly's manifest resources
+            // on every draw. That is the running application, not this library. If the resource is
+            // missing, constructing the Bitmap throws.
+            Bitmap img = hasIconOrNot ? new Bitmap(Assembly.GetEntryAssembly().GetManifestResourceStream("BibleResources.Resources.xxxxx.png")) : null;
             // Index is -1 when there is no item to draw, as in an empty list.
             if (hasIconOrNot && e.Index > -1)   // create icon field after the checkbox field
             {

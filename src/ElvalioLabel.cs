@@ -177,7 +177,7 @@ namespace MideNo
             g.SmoothingMode = SmoothingMode.AntiAlias;
 
             SolidBrush b = new SolidBrush(borderColor);
-            Brush fill = new SolidBrush(Color.FromArgb(alphaFill, BackColor));
+            Brush fill = new SolidBrush(Color.FromArgb(AlphaFill, BackColor));
             Pen p = new Pen(b, borderSize);
             // The pen is centred on the rectangle edge, so the outer rectangle is inset by half
             // the border. borderSize 4 on Width 150 gives X 2 and width 146, so the stroke covers
