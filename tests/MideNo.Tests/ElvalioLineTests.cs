@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Linq;
 using Xunit;
 
 namespace MideNo.Tests
@@ -36,14 +35,10 @@ namespace MideNo.Tests
             {
                 Bitmap painted = Painted.Draw(line);
                 // The 3 pixel stroke covers rows 14 to 16; a head, 18 pixels wide, reaches row 10.
-                Assert.Equal(atStart, HasDarkPixel(painted, 0, 20, 10));
-                Assert.Equal(atEnd, HasDarkPixel(painted, 80, 100, 10));
+                Assert.Equal(atStart, Painted.HasDarkPixel(painted, new Rectangle(0, 10, 20, 1)));
+                Assert.Equal(atEnd, Painted.HasDarkPixel(painted, new Rectangle(80, 10, 20, 1)));
             }
         }
 
-        static bool HasDarkPixel(Bitmap painted, int fromX, int toX, int y)
-        {
-            return Enumerable.Range(fromX, toX - fromX).Any(x => painted.GetPixel(x, y).GetBrightness() < 0.5f);
-        }
     }
 }

@@ -32,19 +32,11 @@ namespace MideNo.Tests
             {
                 Bitmap painted = Painted.Draw(toggle);
                 int offTextWidth = TextRenderer.MeasureText("OFF", toggle.Font).Width;
-                Assert.True(HasDarkPixel(painted, 0, 12));
-                Assert.True(HasDarkPixel(painted, painted.Width - 12, painted.Width));
+                Assert.True(Painted.HasDarkPixel(painted, new Rectangle(0, 0, 12, 22)));
+                Assert.True(Painted.HasDarkPixel(painted, new Rectangle(128, 0, 12, 22)));
                 // Between the labels lies only the light track.
-                Assert.False(HasDarkPixel(painted, offTextWidth + 12, painted.Width - 40));
+                Assert.False(Painted.HasDarkPixel(painted, new Rectangle(offTextWidth + 12, 0, 88 - offTextWidth, 22)));
             }
-        }
-
-        static bool HasDarkPixel(Bitmap painted, int fromX, int toX)
-        {
-            for (int x = fromX; x < toX; x++)
-                for (int y = 0; y < painted.Height; y++)
-                    if (painted.GetPixel(x, y).GetBrightness() < 0.3f) return true;
-            return false;
         }
     }
 }

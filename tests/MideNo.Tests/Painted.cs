@@ -27,6 +27,15 @@ namespace MideNo.Tests
             return bitmap;
         }
 
+        /// <summary>Whether any pixel in the area is darker than mid grey.</summary>
+        public static bool HasDarkPixel(Bitmap painted, Rectangle area)
+        {
+            for (int x = area.Left; x < area.Right; x++)
+                for (int y = area.Top; y < area.Bottom; y++)
+                    if (painted.GetPixel(x, y).GetBrightness() < 0.5f) return true;
+            return false;
+        }
+
         /// <summary>Whether the pixel is within 40 of the colour on each channel.</summary>
         public static bool Near(Color pixel, Color expected)
         {
