@@ -36,7 +36,9 @@ namespace Example
             form.Controls.Add(new ElvalioPictureBox { Image = picture, Location = new Point(10, 330), Width = 80 });
 
             var radioList = new ElvalioRadioButtonsList { Location = new Point(230, 10), Size = new Size(310, 110) };
-            radioList.Items.Insert(0, "+++Radio header");
+            radioList.Items.Add("+++Radio header");
+            radioList.Items.Add("Sample Item 1", false);
+            radioList.Items.Add("Sample Item 2", true);
             form.Controls.Add(radioList);
 
             var checkList = new ElvalioCheckBoxesList { HasIconOrNot = true, Location = new Point(230, 140), Size = new Size(310, 110) };

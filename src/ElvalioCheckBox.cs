@@ -99,6 +99,7 @@ namespace MideNo
                 {
                     GraphicsPath pathFill = Elvalio_PublicHelpers.GetFigurePath(rectFill, borderRadius - borderSize);
                     graph.DrawPath(checkBoxBorder, pathFill);
+                    pathFill.Dispose();
                 }
 
                 // This uses the same threshold as the border, so the fill shape always matches it.
@@ -132,6 +133,7 @@ namespace MideNo
                     {
                         graph.FillPath(indeterminateBrush, pathClick);
                     }
+                    pathClick.Dispose();
                 }
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -135,9 +136,10 @@ namespace MideNo
             var rm = Properties.Resources.ResourceManager;
 
             // With icons on, the default icon is read from the entry assembly's manifest resources
-            // on every draw. That is the running application, not this library. If the resource is
-            // missing, constructing the Bitmap throws.
-            Bitmap img = hasIconOrNot ? new Bitmap(Assembly.GetEntryAssembly().GetManifestResourceStream("BibleResources.Resources.xxxxx.png")) : null;
+            // on every draw. That is the running application, not this library. If the default
+            // icon is missing, constructing the Bitmap throws.
+            Stream iconStream = hasIconOrNot ? Assembly.GetEntryAssembly().GetManifestResourceStream("BibleResources.Resources.xxxxx.png") : null;
+            Bitmap img = hasIconOrNot ? new Bitmap(iconStream) : null;
             // Index is -1 when there is no item to draw, as in an empty list.
             if (hasIconOrNot && e.Index > -1)   // create icon field after the checkbox field
             {
@@ -145,12 +147,19 @@ namespace MideNo
                 // segment "ab" gives "BibleResources.Resources.ab.png". Text after a second "[["
                 // is ignored, and with no "||" the whole second part is the name.
                 string[] splitItem = Items[e.Index].ToString().Split(new string[] { "[[" }, StringSplitOptions.None);
-                // Items without "[[" keep the default icon.
+                // Items without "[[", or whose name matches no resource, keep the default icon.
                 if (splitItem.Length > 1)
                 {
                     string abbr = splitItem[1].Split(new string[] { "||" }, StringSplitOptions.None).Last().ToString();
                     string fullname = "BibleResources.Resources." + abbr + ".png";
-                    img = new Bitmap(Assembly.GetEntryAssembly().GetManifestResourceStream(fullname));
+                    Stream itemStream = Assembly.GetEntryAssembly().GetManifestResourceStream(fullname);
+                    if (itemStream != null)
+                    {
+                        img.Dispose();
+                        iconStream.Dispose();
+                        iconStream = itemStream;
+                        img = new Bitmap(iconStream);
+                    }
                 }
             }
             if (e.Index > -1)
@@ -210,6 +219,9 @@ namespace MideNo
                 else
                     CheckBoxRenderer.DrawCheckBox(graph, new Point(checkPos, e.Bounds.Top + checkPos), checkedOrNot ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedDisabled);
             }
+            // A Bitmap reads its stream for as long as it lives, so the stream is closed after it.
+            img?.Dispose();
+            iconStream?.Dispose();
         }
     }
 }

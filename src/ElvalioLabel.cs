@@ -245,6 +245,11 @@ namespace MideNo
                 g.RotateTransform(textRotation);
                 g.DrawString(newText, Font, brush, new Point(xCorrection + (int)offsetX, yCorrection + (int)offsetY), stringFormat);
             }
+            b.Dispose();
+            fill.Dispose();
+            p.Dispose();
+            brush.Dispose();
+            stringFormat.Dispose();
         }
     }
 }

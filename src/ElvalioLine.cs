@@ -131,21 +131,25 @@ namespace MideNo
                 // head. AdjustableArrowCap measures in pen widths, so a value of 15 gives a head
                 // five pen widths wide and long, and the head also grows with LineThickness.
                 int doubleArrowSize = (int)arrowSize / 3;
+                // The pen keeps its own copy of the cap, so this one is disposed once set.
+                AdjustableArrowCap arrowCap = new AdjustableArrowCap(doubleArrowSize, doubleArrowSize);
 
                 // Start and End each draw one head. Any other location draws heads at both ends.
                 if (arrowHeadLocation == Elvalio_PublicEnums.ArrowHeadLocation.Start)
                 {
-                    pen.CustomStartCap = new AdjustableArrowCap(doubleArrowSize, doubleArrowSize);
+                    pen.CustomStartCap = arrowCap;
                 }
                 else if (arrowHeadLocation == Elvalio_PublicEnums.ArrowHeadLocation.End)
                 {
-                    pen.CustomEndCap = new AdjustableArrowCap(doubleArrowSize, doubleArrowSize);
+                    pen.CustomEndCap = arrowCap;
                 }
                 else
                 {
-                    pen.CustomStartCap = new AdjustableArrowCap(doubleArrowSize, doubleArrowSize);
-                    pen.CustomEndCap = new AdjustableArrowCap(doubleArrowSize, doubleArrowSize);
+                    pen.CustomStartCap = arrowCap;
+                    pen.CustomEndCap = arrowCap;
                 }
+                arrowCap.Dispose();
+                capPath.Dispose();
             }
 
             // Horizontal and vertical lines run through the middle of the control. Any direction
@@ -165,6 +169,7 @@ namespace MideNo
                 g.DrawLine(pen, new Point(0, 0), new Point(Width, Height));
             }
             else { g.DrawLine(pen, new Point(Width, 0), new Point(0, Height)); }
+            pen.Dispose();
         }
     }
 }

@@ -19,10 +19,13 @@ namespace MideNo
             this.DoubleBuffered = true;
             this.Font = new Font("Consolas", 10.0F, FontStyle.Regular);
             this.CheckOnClick = true;
-            // These sample entries are added to every new instance, including ones created at
-            // runtime.
-            this.Items.Add("Sample Item 1", false);
-            this.Items.Add("Sample Item 2", true);
+            // These sample entries are added only when the designer creates the control. The
+            // designer writes them into the form's code, which adds them again at runtime.
+            if (LicenseManager.UsageMode == LicenseUsageMode.Designtime)
+            {
+                this.Items.Add("Sample Item 1", false);
+                this.Items.Add("Sample Item 2", true);
+            }
         }
 
         private Color checkedItemColor = Color.Black;
