@@ -69,12 +69,12 @@ namespace MideNo
 
             // The inner square is the box size minus the border on both sides minus 4 pixels of
             // gap. For example, size 20 and border 2 give 20 - 4 - 4 = 12.
-            float checkMarkSizeNew = (int)checkMarkSize;
-            float checkSize = (float)(checkMarkSizeNew - (borderSize * 2) - 4);
+            float boxSize = (int)checkMarkSize;
+            float checkSize = (float)(boxSize - (borderSize * 2) - 4);
 
             // X shifts by half the border so the edge-centred pen is not clipped at the left; this
             // is integer division, so border 3 shifts 1. Y centres the box in the control height.
-            RectangleF rectBorder = new RectangleF() { X = 0.5f + borderSize / 2, Y = (Height - checkMarkSizeNew) / 2, Width = checkMarkSizeNew, Height = checkMarkSizeNew };
+            RectangleF rectBorder = new RectangleF() { X = 0.5f + borderSize / 2, Y = (Height - boxSize) / 2, Width = boxSize, Height = boxSize };
             Rectangle rectFill = Rectangle.Round(rectBorder);
 
             var rectClick = new RectangleF() { X = rectBorder.X + ((rectBorder.Width - checkSize) / 2), Y = (Height - checkSize) / 2, Width = checkSize, Height = checkSize };

@@ -188,15 +188,15 @@ namespace MideNo
                 {
                     // The fill spans the full row from x = 0, check box area included. It must
                     // come before the text and the glyph, which is drawn last on top of it.
-                    Rectangle re = new Rectangle(0, e.Bounds.Top, e.Bounds.Width, e.Bounds.Height);
+                    Rectangle rectRow = new Rectangle(0, e.Bounds.Top, e.Bounds.Width, e.Bounds.Height);
                     // The text starts at x = row height, leaving a square for the check box.
-                    Rectangle rbackground = new Rectangle(e.Bounds.Height, e.Bounds.Top, e.Bounds.Width - e.Bounds.Height, e.Bounds.Height);
-                    graph.FillRectangle(backgroundColorBrush, re);
+                    Rectangle rectText = new Rectangle(e.Bounds.Height, e.Bounds.Top, e.Bounds.Width - e.Bounds.Height, e.Bounds.Height);
+                    graph.FillRectangle(backgroundColorBrush, rectRow);
                     // With icons, the text moves right by a further 24 + 5 pixels, and the icon
                     // itself is drawn at X + 20.
                     Rectangle rtextwithicon = new Rectangle(e.Bounds.Height + 24 + 5, e.Bounds.Top, e.Bounds.Width - e.Bounds.Height, e.Bounds.Height);
 
-                    graph.FillRectangle(backgroundColorBrush, re);
+                    graph.FillRectangle(backgroundColorBrush, rectRow);
 
                     if (hasIconOrNot)
                     {
@@ -207,7 +207,7 @@ namespace MideNo
                     }
                     else
                     {
-                        graph.DrawString(thisIsAHeader ? Items[e.Index].ToString().Substring(3) : Items[e.Index].ToString(), fontUsed, foreColorBrush, rbackground, stringFormat);
+                        graph.DrawString(thisIsAHeader ? Items[e.Index].ToString().Substring(3) : Items[e.Index].ToString(), fontUsed, foreColorBrush, rectText, stringFormat);
                     }
                 }
 

@@ -130,9 +130,9 @@ namespace MideNo
                 // Integer division means ArrowSize values below 3 give 0, which draws no visible
                 // head. AdjustableArrowCap measures in pen widths, so a value of 15 gives a head
                 // five pen widths wide and long, and the head also grows with LineThickness.
-                int doubleArrowSize = (int)arrowSize / 3;
+                int capSize = (int)arrowSize / 3;
                 // The pen keeps its own copy of the cap, so this one is disposed once set.
-                AdjustableArrowCap arrowCap = new AdjustableArrowCap(doubleArrowSize, doubleArrowSize);
+                AdjustableArrowCap arrowCap = new AdjustableArrowCap(capSize, capSize);
 
                 // Start and End each draw one head. Any other location draws heads at both ends.
                 if (arrowHeadLocation == Elvalio_PublicEnums.ArrowHeadLocation.Start)

@@ -284,8 +284,8 @@ namespace MideNo
                 {
                     // The ratio multiplied by Height gives back about the CheckMarkImageSize
                     // value, so the picture is that many pixels square whatever the height.
-                    float imageSize = (float)((int)checkMarkImageSize / (float)Height);
-                    pbImageWithText.Size = new Size((int)(Height * imageSize), (int)(Height * imageSize));
+                    float imgScale = (float)((int)checkMarkImageSize / (float)Height);
+                    pbImageWithText.Size = new Size((int)(Height * imgScale), (int)(Height * imgScale));
                     pbImageWithText.SizeMode = PictureBoxSizeMode.Zoom;
                     pbImageWithText.Image = imageWithText;
                     // After the text, the picture starts 5 pixels past the measured text width.

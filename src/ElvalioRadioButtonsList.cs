@@ -202,7 +202,7 @@ namespace MideNo
                 glyphSize = RadioButtonRenderer.GetGlyphSize(e.Graphics, RadioButtonState.CheckedDisabled);
                 // Centres the glyph inside a square the height of the row. For example, a 20-pixel
                 // row and a 13-pixel glyph give an offset of 3, used for both X and Y.
-                int GlyphXPosition = (e.Bounds.Height - glyphSize.Width) / 2;
+                int glyphPos = (e.Bounds.Height - glyphSize.Width) / 2;
                 Graphics g = e.Graphics;
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 using (StringFormat sf = new StringFormat { LineAlignment = StringAlignment.Center })
@@ -212,14 +212,14 @@ namespace MideNo
                 {
                     // The fill always starts at x = 0 and spans the full row, so the area behind
                     // the glyph gets the row background too.
-                    Rectangle rectE1 = new Rectangle(0, e.Bounds.Top, e.Bounds.Width, e.Bounds.Height);
+                    Rectangle rectRow = new Rectangle(0, e.Bounds.Top, e.Bounds.Width, e.Bounds.Height);
                     // Non-header text starts one row height in from the left, leaving a square
                     // column free for the radio glyph.
-                    Rectangle rectE2 = new Rectangle(e.Bounds.Height, e.Bounds.Top, e.Bounds.Width - e.Bounds.Height, e.Bounds.Height);
-                    g.FillRectangle(backgroundBrush, rectE1);
+                    Rectangle rectText = new Rectangle(e.Bounds.Height, e.Bounds.Top, e.Bounds.Width - e.Bounds.Height, e.Bounds.Height);
+                    g.FillRectangle(backgroundBrush, rectRow);
                     // Header text drops its "+++" prefix and uses the full-width rectangle, since
                     // headers get no glyph.
-                    g.DrawString(isHeader ? Items[e.Index].ToString().Substring(3) : Items[e.Index].ToString(), font, textBrush, isHeader ? rectE1 : rectE2, sf);
+                    g.DrawString(isHeader ? Items[e.Index].ToString().Substring(3) : Items[e.Index].ToString(), font, textBrush, isHeader ? rectRow : rectText, sf);
                 }
 
                 // The glyph is drawn after the background and text so the fill does not cover it.
@@ -227,11 +227,11 @@ namespace MideNo
                 {
                     if (this.Enabled)
                     {
-                        RadioButtonRenderer.DrawRadioButton(g, new Point(GlyphXPosition, e.Bounds.Top + GlyphXPosition), itemIschecked ? RadioButtonState.CheckedNormal : RadioButtonState.UncheckedNormal);
+                        RadioButtonRenderer.DrawRadioButton(g, new Point(glyphPos, e.Bounds.Top + glyphPos), itemIschecked ? RadioButtonState.CheckedNormal : RadioButtonState.UncheckedNormal);
                     }
                     else
                     {
-                        RadioButtonRenderer.DrawRadioButton(g, new Point(GlyphXPosition, e.Bounds.Top + GlyphXPosition), itemIschecked ? RadioButtonState.CheckedDisabled : RadioButtonState.UncheckedDisabled);
+                        RadioButtonRenderer.DrawRadioButton(g, new Point(glyphPos, e.Bounds.Top + glyphPos), itemIschecked ? RadioButtonState.CheckedDisabled : RadioButtonState.UncheckedDisabled);
                     }
                 }
             }
