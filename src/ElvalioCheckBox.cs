@@ -70,7 +70,7 @@ namespace MideNo
             // The inner square is the box size minus the border on both sides minus 4 pixels of
             // gap. For example, size 20 and border 2 give 20 - 4 - 4 = 12.
             float boxSize = (int)checkMarkSize;
-            float checkSize = (float)(boxSize - (borderSize * 2) - 4);
+            float checkSize = boxSize - (borderSize * 2) - 4;
 
             // X shifts by half the border so the edge-centred pen is not clipped at the left; this
             // is integer division, so border 3 shifts 1. Y centres the box in the control height.
@@ -153,7 +153,7 @@ namespace MideNo
                 {
                     // Dividing the image size by Height and multiplying back by Height gives about
                     // the CheckMarkImageSize value in pixels. Truncation to int can lose a pixel.
-                    float imgScale = (float)((int)checkMarkImageSize) / (float)Height;
+                    float imgScale = (int)checkMarkImageSize / (float)Height;
 
                     pBox.Size = new Size((int)(Height * imgScale), (int)(Height * imgScale));
                     pBox.SizeMode = PictureBoxSizeMode.Zoom;

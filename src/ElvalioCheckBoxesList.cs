@@ -127,10 +127,8 @@ namespace MideNo
         {
             // e.State is not consulted, so selection and focus get no highlight of their own. A
             // row's look depends only on whether it is a header and on its check state.
-            Color color = e.ForeColor;
-
             // Only the style changes per row; family and size always come from the control's Font.
-            string fontName = this.Font.FontFamily.Name.ToString();
+            string fontName = this.Font.FontFamily.Name;
             float fontSize = this.Font.Size;
 
             var rm = Properties.Resources.ResourceManager;
@@ -150,7 +148,7 @@ namespace MideNo
                 // Items without "[[", or whose name matches no resource, keep the default icon.
                 if (splitItem.Length > 1)
                 {
-                    string abbr = splitItem[1].Split(new string[] { "||" }, StringSplitOptions.None).Last().ToString();
+                    string abbr = splitItem[1].Split(new string[] { "||" }, StringSplitOptions.None).Last();
                     string fullname = "BibleResources.Resources." + abbr + ".png";
                     Stream itemStream = Assembly.GetEntryAssembly().GetManifestResourceStream(fullname);
                     if (itemStream != null)
@@ -168,9 +166,8 @@ namespace MideNo
                 // The length test keeps Substring from throwing on items shorter than 3
                 // characters. A header is still checkable, but header colours and style win over
                 // the checked ones, and its "+++" is cut off when drawn.
-                bool thisIsAHeader = Items[e.Index].ToString().Length < 3 || Items[e.Index].ToString().Substring(0, 3) != "+++" ? false : true;
-                var checkSize = new Size();
-                checkSize = CheckBoxRenderer.GetGlyphSize(e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled);
+                bool thisIsAHeader = Items[e.Index].ToString().Length >= 3 && Items[e.Index].ToString().Substring(0, 3) == "+++";
+                var checkSize = CheckBoxRenderer.GetGlyphSize(e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedDisabled);
 
                 // This centres the glyph in the row height, using the glyph width for both axes,
                 // and reuses the same offset as X. For example, a row of 18 and a glyph of 13 give

@@ -220,9 +220,9 @@ namespace MideNo
             // the centre, not at the edges. With Width 150 and a text width of 40, Left text spans
             // 35 to 75 and Right text spans 75 to 115.
             if (textAlignment == Elvalio_PublicEnums.TextAlignment.TopLeft || textAlignment == Elvalio_PublicEnums.TextAlignment.MiddleLeft || textAlignment == Elvalio_PublicEnums.TextAlignment.BottomLeft)
-                offsetX = -1 * stringSize.Width;
+                offsetX = -stringSize.Width;
             else if (textAlignment == Elvalio_PublicEnums.TextAlignment.TopRight || textAlignment == Elvalio_PublicEnums.TextAlignment.MiddleRight || textAlignment == Elvalio_PublicEnums.TextAlignment.BottomRight)
-                offsetX = 1 * stringSize.Width;
+                offsetX = stringSize.Width;
 
             // With Height 150 and a text height of 20, Top text spans 59 to 79, Middle spans 65 to
             // 85 and Bottom spans 71 to 91.

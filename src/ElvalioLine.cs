@@ -126,7 +126,6 @@ namespace MideNo
             pen.DashCap = dashCap;
             if (showArrow)
             {
-                GraphicsPath capPath = new GraphicsPath();
                 // Integer division means ArrowSize values below 3 give 0, which draws no visible
                 // head. AdjustableArrowCap measures in pen widths, so a value of 15 gives a head
                 // five pen widths wide and long, and the head also grows with LineThickness.
@@ -149,7 +148,6 @@ namespace MideNo
                     pen.CustomEndCap = arrowCap;
                 }
                 arrowCap.Dispose();
-                capPath.Dispose();
             }
 
             // Horizontal and vertical lines run through the middle of the control. Any direction

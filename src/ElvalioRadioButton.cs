@@ -221,7 +221,7 @@ namespace MideNo
             // The CheckMarkSize enum value is the outer diameter in pixels. Size 20 with border 1
             // gives an inner diameter of 14, which leaves 3 pixels of gap on each side inside the
             // outer rectangle.
-            float innerSize = (size - ((borderSize * 2)) - 4F);
+            float innerSize = size - (borderSize * 2) - 4F;
 
             // X adds half the border using integer division, which keeps the left half of the
             // stroke inside the control. Border 3 gives X 1.5 and border 4 gives X 2.5.
@@ -239,8 +239,8 @@ namespace MideNo
             {
                 X = rectangleChkBox.X + (rectangleChkBox.Width - innerSize) / 2,
                 Y = (Height - innerSize) / 2,
-                Width = (innerSize),
-                Height = (innerSize)
+                Width = innerSize,
+                Height = innerSize
             };
 
             using (LinearGradientBrush gBrush = new LinearGradientBrush(rectangleChkBox, borderColor1, borderColor2, gradientAngle))
@@ -266,10 +266,9 @@ namespace MideNo
             }
 
             //set image
-            PictureBox pbImageWithText;
             // Looks up the picture child by the name given in the constructor. If that child is
             // renamed or removed, the [0] index throws.
-            pbImageWithText = this.Controls.Find("pbImageWithText", true)[0] as PictureBox;
+            PictureBox pbImageWithText = this.Controls.Find("pbImageWithText", true)[0] as PictureBox;
 
             using (SolidBrush fontBrush = new SolidBrush(ForeColor))
             {
@@ -277,14 +276,14 @@ namespace MideNo
                 {
                     // Border 1 and size 20 put the text at x 27. It is centred vertically on
                     // TextRenderer's measured height and then moved 2 pixels down.
-                    graph.DrawString(Text, Font, fontBrush, (float)(borderSize * 2 + (int)checkMarkSize + 5), (float)((Height - TextRenderer.MeasureText(Text, Font).Height) / 2 + 2));
+                    graph.DrawString(Text, Font, fontBrush, borderSize * 2 + (int)checkMarkSize + 5, (Height - TextRenderer.MeasureText(Text, Font).Height) / 2 + 2);
                     pbImageWithText.Visible = false;
                 }
                 else
                 {
                     // The ratio multiplied by Height gives back about the CheckMarkImageSize
                     // value, so the picture is that many pixels square whatever the height.
-                    float imgScale = (float)((int)checkMarkImageSize / (float)Height);
+                    float imgScale = (int)checkMarkImageSize / (float)Height;
                     pbImageWithText.Size = new Size((int)(Height * imgScale), (int)(Height * imgScale));
                     pbImageWithText.SizeMode = PictureBoxSizeMode.Zoom;
                     pbImageWithText.Image = imageWithText;
@@ -292,12 +291,12 @@ namespace MideNo
                     // Before the text, the text starts where the picture ends.
                     if (imageLocationToText == Elvalio_PublicEnums.ImageLocationToText.AfterText)
                     {
-                        graph.DrawString(Text, Font, fontBrush, (float)(borderSize * 2 + (int)checkMarkSize + 5), (float)((Height - TextRenderer.MeasureText(Text, Font).Height) / 2 + 2));
+                        graph.DrawString(Text, Font, fontBrush, borderSize * 2 + (int)checkMarkSize + 5, (Height - TextRenderer.MeasureText(Text, Font).Height) / 2 + 2);
                         pbImageWithText.Location = new Point(borderSize * 2 + (int)checkMarkSize + TextRenderer.MeasureText(Text, Font).Width + 10, (Height - pbImageWithText.Height) / 2);
                     }
                     else
                     {
-                        graph.DrawString(Text, Font, fontBrush, (float)(borderSize * 2 + (int)checkMarkSize + pbImageWithText.Width + 10), (float)((Height - TextRenderer.MeasureText(Text, Font).Height) / 2));
+                        graph.DrawString(Text, Font, fontBrush, borderSize * 2 + (int)checkMarkSize + pbImageWithText.Width + 10, (Height - TextRenderer.MeasureText(Text, Font).Height) / 2);
                         pbImageWithText.Location = new Point(borderSize * 2 + (int)checkMarkSize + 10, (Height - pbImageWithText.Height) / 2);
                     }
                     pbImageWithText.Visible = true;

@@ -185,7 +185,7 @@ namespace MideNo
         {
             // Only the family and size of the control font are kept, because each row builds its
             // own Font with a bold or regular style chosen by item state.
-            string fontString = this.Font.FontFamily.Name.ToString();
+            string fontString = this.Font.FontFamily.Name;
             float fontSizeNumber = this.Font.Size;
 
             // Index -1 arrives when the list is empty or has no item to draw, so nothing is
@@ -195,11 +195,10 @@ namespace MideNo
                 bool itemIschecked = GetItemChecked(e.Index);
                 // An item is a header only when its text is at least three characters and starts
                 // with "+++"; shorter text is never tested with Substring, which would throw.
-                bool isHeader = Items[e.Index].ToString().Length < 3 ? false : Items[e.Index].ToString().Substring(0, 3) == "+++" ? true : false;
-                System.Drawing.Size glyphSize = new System.Drawing.Size();
+                bool isHeader = Items[e.Index].ToString().Length >= 3 && Items[e.Index].ToString().Substring(0, 3) == "+++";
                 // The glyph size is the same for every radio state, so measuring one state is
                 // enough to centre the marker in any row.
-                glyphSize = RadioButtonRenderer.GetGlyphSize(e.Graphics, RadioButtonState.CheckedDisabled);
+                Size glyphSize = RadioButtonRenderer.GetGlyphSize(e.Graphics, RadioButtonState.CheckedDisabled);
                 // Centres the glyph inside a square the height of the row. For example, a 20-pixel
                 // row and a 13-pixel glyph give an offset of 3, used for both X and Y.
                 int glyphPos = (e.Bounds.Height - glyphSize.Width) / 2;

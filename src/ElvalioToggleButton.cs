@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.Drawing.Design;
 
 namespace MideNo
 {
@@ -279,7 +278,7 @@ namespace MideNo
                     GraphicsPath graphPath = GetFigurePath(offTextWidth, onTextWidth);
                     // The gradient runs horizontally from the off colour to the on colour across
                     // the track, excluding the on-label area.
-                    LinearGradientBrush br = new LinearGradientBrush(new Rectangle(offTextWidth - 0, 2, this.Width - onTextWidth - 0, toggleSize),
+                    LinearGradientBrush br = new LinearGradientBrush(new Rectangle(offTextWidth, 2, this.Width - onTextWidth, toggleSize),
                         OffBackColor, OnBackColor,
                         0f);
                     g.FillPath(br, graphPath);
@@ -341,7 +340,6 @@ namespace MideNo
         protected override void OnAutoSizeChanged(EventArgs e)
         {
             this.AutoSize = false;
-            return;
         }
     }
 }
